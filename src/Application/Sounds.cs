@@ -1,0 +1,139 @@
+using UnityEngine;
+
+public class Sounds : MonoBehaviour
+{
+  [SerializeField]
+  private AudioClip[] _clips;
+  [SerializeField]
+  private AudioSource[] _sources;
+  public static Sounds Instance { get; private set; }
+
+  private Sounds.Entries[] entries;
+  private float[] cooldowns;
+  private static bool setLoop = false;
+
+  private void Start()
+  {
+    if (Instance != null)
+      Debug.LogWarning("More then one sound list is not allowed!");
+    Instance = this;
+    entries = new Sounds.Entries[_sources.Length];
+    for (int index = 0; index < entries.Length; ++index)
+    {
+      entries[index] = new Sounds.Entries();
+      entries[index].source = _sources[index];
+      entries[index].timeStart = Time.realtimeSinceStartup;
+    }
+    cooldowns = new float[_clips.Length];
+  }
+
+  private void OnDestroy()
+  {
+    Instance = null;
+  }
+
+  private void Update()
+  {
+    for (int index = 0; index < cooldowns.Length; ++index)
+    {
+      if (cooldowns[index] > 0.0f)
+        cooldowns[index] = Mathf.Max(0.0f, cooldowns[index] - Time.deltaTime);
+    }
+  }
+
+  public static void Play(string clipName, float volume = 1f, float cooldown = 0f, bool single = true)
+  {
+    if (Instance == null)
+      return;
+    Sounds.setLoop = false;
+    Instance._Play(clipName, volume, cooldown, true);
+  }
+
+  public AudioSource _Play(string clipName, float volume = 1f, float cooldown = 0f, bool single = true)
+  {
+    AudioClip clip = null;
+    int index1 = -1;
+    for (int index2 = 0; index2 < _clips.Length; ++index2)
+    {
+      if (_clips[index2].name == clipName)
+      {
+        if (cooldowns[index2] > 0.0f)
+          return null;
+        clip = _clips[index2];
+        index1 = index2;
+        break;
+      }
+    }
+    if (clip == null)
+    {
+      Debug.LogWarning("Couldn't find sound: " + clipName + " in the sound list. Skipped playing it!");
+      return null;
+    }
+    if (single && cooldowns[index1] > 0.0f)
+    {
+      foreach (Sounds.Entries entry in entries)
+      {
+        if (entry.source.isPlaying && entry.source.clip.name == clipName)
+        {
+          entry.source.timeSamples = 0;
+          entry.source.volume = volume * Profile.SoundVolumeMultiplier;
+          entry.source.loop = Sounds.setLoop;
+          if (Sounds.setLoop)
+            entry.source.priority = 0;
+          entry.source.clip = clip;
+          cooldowns[index1] = cooldown * Time.timeScale;
+          return entry.source;
+        }
+      }
+    }
+    foreach (Sounds.Entries entry in entries)
+    {
+      if (!entry.source.isPlaying)
+      {
+        entry.source.volume = volume * Profile.SoundVolumeMultiplier;
+        entry.source.loop = Sounds.setLoop;
+        if (Sounds.setLoop)
+          entry.source.priority = 0;
+        entry.source.clip = clip;
+        entry.source.Play();
+        cooldowns[index1] = cooldown * Time.timeScale;
+        return entry.source;
+      }
+    }
+    float num = float.MaxValue;
+    AudioSource audioSource = entries[0].source;
+    for (int index2 = 0; index2 < entries.Length; ++index2)
+    {
+      if (entries[index2].timeStart < num)
+      {
+        num = entries[index2].timeStart;
+        audioSource = entries[index2].source;
+      }
+    }
+    audioSource.volume = volume * Profile.SoundVolumeMultiplier;
+    audioSource.loop = Sounds.setLoop;
+    if (Sounds.setLoop)
+      audioSource.priority = 0;
+    audioSource.clip = clip;
+    audioSource.Play();
+    cooldowns[index1] = cooldown;
+    return audioSource;
+  }
+
+  public static AudioSource Play(string clipName, bool loop, float volume = 1f, float cooldown = 0f)
+  {
+    if (Instance == null)
+      return null;
+    Sounds.setLoop = loop;
+    if (!loop)
+      return Instance._Play(clipName, volume, 0.0f, true);
+    AudioSource audioSource = Instance._Play(clipName, volume, 0.0f, true);
+    return audioSource;
+  }
+
+  private class Entries
+  {
+    public AudioSource source;
+    public float timeStart;
+  }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PlayerSprite : MonoBehaviour
+{
+    [SerializeField]
+    private StaticSprite _sprite;
+
+    private void Start()
+    {
+        if (Profile.IsInitialized)
+        {
+            _sprite.CurrentFrame = Profile.Variables["Portrait"];
+        }
+    }
+}
