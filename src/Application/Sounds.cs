@@ -41,7 +41,7 @@ public class Sounds : MonoBehaviour
     }
   }
 
-  public static void Play(string clipName, float volume = 1f, float cooldown = 0f, bool single = true)
+  public static void Play(string clipName, float volume = 1f, float cooldown = 0f, bool soundManager = true)
   {
     if (Instance == null)
       return;

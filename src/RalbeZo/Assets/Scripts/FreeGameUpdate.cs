@@ -481,7 +481,7 @@ public class FreeGameUpdate : MonoBehaviour {
 							if (cardDatabase.cards[card.cardID].type == CardData.CardType.attack && battleDatabase.battle[BattleID].aiPrefers == BattleData.AiPrefer.attack) { prioLevel = prioLevel+2;}							
 							if (cardDatabase.cards[card.cardID].type == CardData.CardType.defend && battleDatabase.battle[BattleID].aiPrefers == BattleData.AiPrefer.defense) { prioLevel = prioLevel+2;}
 							if (cardDatabase.cards[card.cardID].type == CardData.CardType.heal && battleDatabase.battle[BattleID].aiPrefers == BattleData.AiPrefer.heal) { prioLevel = prioLevel+2;}
-							if (cardDatabase.cards[card.cardID].effect != CardData.CardEffectType.none && battleDatabase.battle[BattleID].aiPrefers == BattleData.AiPrefer.effects) { prioLevel = prioLevel+2;}
+							if (cardDatabase.cards[card.cardID].effect != CardData.CardEffect.none && battleDatabase.battle[BattleID].aiPrefers == BattleData.AiPrefer.effects) { prioLevel = prioLevel+2;}
 							
 							if (battleDatabase.battle[BattleID].aiPrefers == BattleData.AiPrefer.arrows) {
 								if (card.arrowCount > 2) {prioLevel ++;}
