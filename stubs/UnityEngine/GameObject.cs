@@ -164,7 +164,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		internal GameObject gameObjectValue;
-		internal readonly int order = Engine.NextOrder();
 
 		public GameObject gameObject { get { return gameObjectValue; } }
 		public Transform transform { get { return gameObjectValue.transform; } }
