@@ -132,6 +132,7 @@ public class OptionsController : MonoBehaviour
                 }
 
                 int num = Mathf.RoundToInt((percent * 100f));
+                Profile.Variables[variable] = num;
                 if (draggingButton == _speedButton)
                 {
                     number.Text = battleSpeedNumber;
@@ -141,7 +142,6 @@ public class OptionsController : MonoBehaviour
                     number.Text = num.ToString();
                 }
 
-                Profile.Variables[variable] = num;
                 MusicPlayer.UpdateVolume();
             }
         }

@@ -30,7 +30,7 @@ namespace Tests
 		{
 			using (ExampleRun run = new ExampleRun())
 			{
-				Assert.Contains("'CreateProfile'", run.Play("Intro", "click"));
+				Assert.Contains("scene: CreateProfile", run.Play("Intro", "click"));
 			}
 		}
 
