@@ -254,5 +254,31 @@ public static class Program
 				Console.WriteLine("  text: " + PathOf(go) + " = " + text.Text.Replace("|", " / ").Replace("\n", " / "));
 			}
 		}
+		string[] arrowNames = { "Up", "UpRight", "Right", "DownRight", "Down", "DownLeft", "Left", "UpLeft" };
+		foreach (GameObject go in active)
+		{
+			Card card = go.GetComponent<Card>();
+			if (card == null)
+			{
+				continue;
+			}
+			string where = card.location.ToString();
+			if (card.location == Card.CardLocation.hand || card.location == Card.CardLocation.board)
+			{
+				where += " " + card.locationPlacement;
+			}
+			// A lit arrow shows frame 1 of its sheet.
+			Sprite[] arrows = { card.arrowUp, card.arrowUpRight, card.arrowRight, card.arrowDownRight, card.arrowDown, card.arrowDownLeft, card.arrowLeft, card.arrowUpLeft };
+			string lit = string.Empty;
+			for (int i = 0; i < arrows.Length; i++)
+			{
+				Mesh mesh = arrows[i] == null ? null : arrows[i].GetComponent<MeshFilter>().sharedMesh;
+				if (mesh != null && mesh.uv != null && mesh.uv.Length > 0 && mesh.uv[0].x > 0f)
+				{
+					lit += " " + arrowNames[i];
+				}
+			}
+			Console.WriteLine("  card: " + PathOf(go) + " = " + card.cardID + ", P" + card.owner + " " + where + (card.disabled ? ", disabled" : "") + (lit.Length > 0 ? ", lit" + lit : ""));
+		}
 	}
 }
