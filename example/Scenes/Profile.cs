@@ -62,7 +62,6 @@ public static partial class Screens
 		source.loop = true;
 		source.clip = AudioClip.Create("Music", 22050, 1, 44100, false, false);
 		music.AddComponent<MusicPlayer>();
-		Parts.Set(Parts.Object("Player").AddComponent<PlayerSprite>(), "_sprite", Parts.StaticSprite("Portrait", null, -8f, 5f, 0f, 4, 2));
 		OptionsController controller = Parts.Object("Options Screen").AddComponent<OptionsController>();
 		string[] sliders = { "Music", "Sound", "Ambiance", "Speed" };
 		for (int i = 0; i < sliders.Length; i++)
