@@ -35,7 +35,7 @@ public class Conversation
 	protected int Speed { set { TextSpeed = Mathf.Clamp(value, 0, 100) / 200f; } }
 	protected int Random { get { return rnd.Next(); } }
 
-	protected void Set(string textID, PlayerAction action, string character, int image, int speed, TextAction textMode, int? thinkAbout = null)
+	protected void Set(string textID, PlayerAction action, string character, int image = 0, int speed = 100, TextAction textMode = TextAction.Clear, int? talkie = null)
 	{
 		TextID = textID;
 		Action = action;
@@ -43,7 +43,7 @@ public class Conversation
 		Image = image;
 		Speed = speed;
 		TextMode = textMode;
-		ThinkingAbout = thinkAbout;
+		ThinkingAbout = talkie;
 	}
 
 	protected void Credits()

@@ -41,7 +41,7 @@ namespace Tests
 			{
 				run.WriteSaveFile("Profile.txt", "ProfileCreated|100\n");
 				string output = run.Play("Intro", "click");
-				Assert.Contains("'Home2'", output);
+				Assert.Contains("scene: Home2", output);
 				Assert.DoesNotContain("CreateProfile", output);
 			}
 		}

@@ -14,6 +14,6 @@ public class BeardedStrangerBattle: Conversation
       Set("BeardedStranger_battlesecond0", PlayerAction.Freeze, "BeardedStranger");
       yield return null;
     }
-    Battle("BeardedStrangerBattle", booster: EBooster.Martian, health: 15, winConversation: "BeardedStrangerWin", loseConversation: "BeardedStrangerLose", background: 2);
+    Battle("BeardedStrangerBattle", boosterReward: EBooster.Martian, goldReward: 15, winConversation: "BeardedStrangerWin", loseConversation: "BeardedStrangerLose", roundsToWin: 2);
   }
 }

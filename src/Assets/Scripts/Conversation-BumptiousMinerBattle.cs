@@ -10,7 +10,7 @@ public class BumptiousMinerBattle: Conversation
     {
       Set("BumptiousMiner_battleyes0", PlayerAction.Freeze, "BumptiousMiner");
       yield return null;
-      Battle("BumptiousMinerBattle", booster: EBooster.Martian, health: 10, winConversation: "BumptiousMinerWin", loseConversation: "BumptiousMinerLose", background: 2);
+      Battle("BumptiousMinerBattle", boosterReward: EBooster.Martian, goldReward: 10, winConversation: "BumptiousMinerWin", loseConversation: "BumptiousMinerLose", roundsToWin: 2);
     }
     else
     {

@@ -10,7 +10,7 @@ public class TallSkaterBattle: Conversation
     {
       Set("TallSkater_battleyes0", PlayerAction.Freeze, "TallSkater");
       yield return null;
-      Battle("TallSkaterBattle", booster: EBooster.FateOfTheEarth, health: 10, winConversation: "TallSkaterWin", loseConversation: "TallSkaterLose", background: 2);
+      Battle("TallSkaterBattle", boosterReward: EBooster.FateOfTheEarth, goldReward: 10, winConversation: "TallSkaterWin", loseConversation: "TallSkaterLose", roundsToWin: 2);
     }
     else
     {

@@ -1,0 +1,5 @@
+public enum EResult {
+    Untouched = 0,
+    Lost      = 1,
+    Won       = 2
+}

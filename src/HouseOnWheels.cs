@@ -1,0 +1,8 @@
+// The first area of the House on Wheels; Proceed leads on to the second.
+public class HouseOnWheels : Room
+{
+	public void Proceed()
+	{
+		LocationController.Instance.StartCoroutine(LocationController.Instance.Transfer("HouseOnWheels2"));
+	}
+}
