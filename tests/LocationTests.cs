@@ -30,7 +30,7 @@ namespace Tests
 		{
 			using (ExampleRun run = new ExampleRun())
 			{
-				Assert.Contains("'Board Shop'", run.Converse("Mall", "ClerkBoardShop", "click Yes"));
+				Assert.Contains("scene: Board Shop", run.Converse("Mall", "ClerkBoardShop", "click Yes"));
 				string no = run.Converse("Mall", "ClerkBoardShop", "click No", "show", "wait 120");
 				Assert.DoesNotContain("Error", no);
 				Assert.DoesNotContain("Text = ", no.Split("> show")[1]);
@@ -47,20 +47,22 @@ namespace Tests
 				Assert.Contains("clickable: Room/Buy", shows[1]);
 				Assert.Contains("clickable: Room/Board", shows[1]);
 				Assert.Contains("Text = Clerk_shopa", shows[2]);
-				Assert.Contains("'Card Shop'", shows[2]);
+				Assert.Contains("scene: Card Shop", shows[2]);
 			}
 		}
 
 		[Theory]
-		[InlineData("DelinquentBattle", "PreMatch")]
-		[InlineData("DelinquentWin", "Legendary", "click", "click", "click", "click", "click", "click")]
-		[InlineData("InternRecycleShop", "Recycle", "click Yes")]
-		[InlineData("SalarymanCombineShop", "Alchemy", "click Yes")]
-		public void TransfersLoadTheirScreens(string conversation, string scene, params string[] clicks)
+		[InlineData("DelinquentBattle", "Error: Level 'PreMatch'")]
+		[InlineData("DelinquentWin", "scene: Legendary", "click", "click", "click", "click", "click", "click", "click Back")]
+		[InlineData("InternRecycleShop", "scene: Recycle", "click Yes", "click Map")]
+		[InlineData("SalarymanCombineShop", "scene: Alchemy", "click Yes", "click Back")]
+		public void TransfersLoadTheirScreensAndComeBack(string conversation, string expected, params string[] clicks)
 		{
 			using (ExampleRun run = new ExampleRun())
 			{
-				Assert.Contains("Error: Level '" + scene + "'", run.Converse("School", conversation, clicks));
+				string output = run.Converse("School", conversation, clicks);
+				Assert.Contains(expected, output);
+				Assert.Equal(expected.StartsWith("scene") ? 2 : 1, output.Split("scene: School").Length - 1);
 			}
 		}
 
@@ -211,7 +213,8 @@ namespace Tests
 			{
 				Console.SetOut(console);
 			}
-			Assert.Equal(new[] { "PreMatch", "Match", "Booster" }, output.ToString().Split('\n').Where(l => l.StartsWith("Error: Level")).Select(l => l.Split('\'')[1]));
+			Assert.Equal("Booster", Application.loadedLevelName);
+			Assert.Equal(new[] { "PreMatch", "Match" }, output.ToString().Split('\n').Where(l => l.StartsWith("Error: Level")).Select(l => l.Split('\'')[1]));
 		}
 	}
 }
