@@ -13,21 +13,12 @@ public static partial class Screens
 		Engine.RegisterScene("Single", Single);
 	}
 
-	// Nine cards in three rows over a scroll area (layer 8), a drop area in front of them, and a slider beside them
-	// (its button, "Up" and "Down").
+	// A card list with a drop area in front of it, and its slider beside it.
 	private static GameObject CardList(string name, GameObject screen, float x, out Transform sliderButton)
 	{
-		GameObject list = Parts.Object(name, screen, x, 0f);
-		for (int i = 0; i < 9; i++)
-		{
-			Parts.Card("Card " + (i + 1), list, -2.5f + 2.5f * (i % 3), 3.5f - 3.5f * (i / 3));
-		}
+		GameObject list = CardList(name, screen, x);
 		Parts.Button("Drop Area", list, 0f, 0f, -1f, 8f, 11f);
-		Parts.Button("Scroll Area", list, 0f, 0f, 1f, 8f, 11f).layer = 8;
-		GameObject slider = Parts.Object(name + " Slider", screen, x + 4.5f, 0f);
-		sliderButton = Parts.Button("Button", slider, 0f, 0f).transform;
-		Parts.Button("Up", slider, 0f, 6f);
-		Parts.Button("Down", slider, 0f, -6f);
+		sliderButton = Slider(name + " Slider", screen, x + 4.5f);
 		return list;
 	}
 
@@ -76,10 +67,8 @@ public static partial class Screens
 		Parts.Set(recycle, "_libraryDropBox", library.transform.FindChild("Drop Area").gameObject);
 		Parts.Set(recycle, "_recyclerDropBox", recycler.transform.FindChild("Drop Area").gameObject);
 		Parts.Set(recycle, "_dragCard", DragCard(screen));
-		MeshText sortMode = Parts.Text("Library Sort Mode", screen, -9f, 6.5f);
-		sortMode.gameObject.AddComponent<BoxCollider>().size = new Vector3(3f, 1f, 1f);
-		Parts.Set(recycle, "_librarySortMode", sortMode);
-		Parts.Set(recycle, "_recyclerSortMode", Parts.Text("Recycler Sort Mode", screen, 2f, 6.5f));
+		Parts.Set(recycle, "_librarySortMode", SortButton("Library Sort Mode", screen, -9f));
+		Parts.Set(recycle, "_recyclerSortMode", Parts.Text("Recycler Sort Mode", screen, 2f, 7.5f));
 		Parts.Set(recycle, "_cardNumber", Parts.Text("Counter", screen, 10f, -6.5f));
 		Parts.Set(recycle, "_recycleButton", Parts.Button("Recycle", screen, 10f, -5f));
 		Parts.Button("Map", screen, 10f, 6f);
@@ -105,9 +94,7 @@ public static partial class Screens
 		Parts.Set(alchemy, "_libraryButton", libraryButton);
 		Parts.Set(alchemy, "_libraryDropBox", library.transform.FindChild("Drop Area").gameObject);
 		Parts.Set(alchemy, "_dragCard", DragCard(screen));
-		MeshText sortMode = Parts.Text("Library Sort Mode", screen, -7f, 6.5f);
-		sortMode.gameObject.AddComponent<BoxCollider>().size = new Vector3(3f, 1f, 1f);
-		Parts.Set(alchemy, "_librarySortMode", sortMode);
+		Parts.Set(alchemy, "_librarySortMode", SortButton("Library Sort Mode", screen, -7f));
 		Parts.Set(alchemy, "_cardA", Slot("Slot A", screen, 2f, 3f));
 		Parts.Set(alchemy, "_cardB", Slot("Slot B", screen, 6f, 3f));
 		Card result = Slot("Slot Result", screen, 4f, -3f);

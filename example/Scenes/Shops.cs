@@ -28,13 +28,11 @@ public static partial class Screens
 		Parts.Set(shop, "_libraryDropBox", DropBox("Library Drop Box", root, -9f));
 		Parts.Set(shop, "_shopDropBox", DropBox("Shop Drop Box", root, 9f));
 		Parts.Set(shop, "_dragCard", Parts.Card("Dragged", root, 0f, 0f, -0.5f, 0.8f));
-		Parts.Set(shop, "_fader", Inactive(Parts.Object("Shade", root, 0f, 0f, -0.2f)));
 		Parts.Set(shop, "_librarySortMode", SortButton("Library Sort Mode", root, -9f));
 		Parts.Set(shop, "_shopSortMode", SortButton("Shop Sort Mode", root, 9f));
 		Parts.Set(shop, "_goldAmount", Parts.Gold(0f, 8f));
 		Parts.Set(shop, "_notification", Parts.Notification());
-		Parts.Set(shop, "_cardInfo", Parts.CardInfo());
-		Parts.Set(shop, "_moreInfoObject", Inactive(Parts.Button("More Info", root, 0f, -6f, -3f)));
+		Zoom(shop, root, 0f, -6f, -3f);
 		Parts.Button("Back", root, 0f, -8f);
 	}
 
@@ -70,12 +68,6 @@ public static partial class Screens
 		MeshText text = Parts.Text(name, parent, x, 7.5f);
 		text.gameObject.AddComponent<BoxCollider>().size = new Vector3(4f, 1f, 1f);
 		return text;
-	}
-
-	private static GameObject Inactive(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
 	}
 
 	private static void BoardShop()
