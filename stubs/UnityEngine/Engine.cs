@@ -111,14 +111,9 @@ namespace UnityEngine.Hosting
 				SceneLoaded(name);
 			}
 			int first = nextOrder;
-			deferring++;
-			try
+			using (Defer())
 			{
 				build();
-			}
-			finally
-			{
-				deferring--;
 			}
 			Awaken(objects.Where(go => go.order >= first).ToList());
 		}
