@@ -8,14 +8,14 @@ namespace Tests
 	public class ProfileTests
 	{
 		[Fact]
-		public void CreateProfileTypesTheNameAndDoneRequestsHome2()
+		public void CreateProfileTypesTheNameAndDoneGoesHome()
 		{
 			using (ExampleRun run = new ExampleRun())
 			{
 				string output = run.Play("CreateProfile", "type Bob-1", "show", "click Done");
 				Assert.Contains("text: Name = Bob1", output);
 				Assert.Contains("clickable: Picture", output);
-				Assert.Contains("Home2", output.Substring(output.IndexOf("> click Done")));
+				Assert.Contains("scene: Home2", output);
 			}
 		}
 
