@@ -120,14 +120,12 @@ namespace UnityEngine
 		}
 	}
 
+	// The host registers no resources, so there is nothing to load.
 	public static class Resources
 	{
-		internal static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
-
 		public static Object Load(string path)
 		{
-			Object found;
-			return registered.TryGetValue(path, out found) ? found : null;
+			return null;
 		}
 	}
 }

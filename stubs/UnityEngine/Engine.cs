@@ -36,11 +36,6 @@ namespace UnityEngine.Hosting
 			go.isTemplate = true;
 		}
 
-		public static void RegisterResource(string path, Object obj)
-		{
-			Resources.registered[path] = obj;
-		}
-
 		public static void SetAnimationLength(Animation animation, float seconds)
 		{
 			animation.m_Length = seconds;

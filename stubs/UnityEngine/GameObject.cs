@@ -185,11 +185,6 @@ namespace UnityEngine
 		{
 			return gameObjectValue.GetComponentInChildren<T>();
 		}
-
-		public T[] GetComponentsInChildren<T>()
-		{
-			return gameObjectValue.GetComponentsInChildren<T>();
-		}
 	}
 
 	public class Behaviour : Component

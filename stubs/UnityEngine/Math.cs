@@ -22,11 +22,6 @@ namespace UnityEngine
 		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
-		public override string ToString()
-		{
-			return string.Format("({0:F1}, {1:F1})", x, y);
-		}
 	}
 
 	public struct Vector3
@@ -86,11 +81,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-
-		public override string ToString()
-		{
-			return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 
 	// A rotation, kept as its Euler angles (in degrees, each in [0, 360)).
@@ -134,10 +124,6 @@ namespace UnityEngine
 			this.g = g;
 			this.b = b;
 			this.a = a;
-		}
-
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
-		{
 		}
 
 		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
@@ -192,16 +178,14 @@ namespace UnityEngine
 	public struct Ray
 	{
 		private Vector3 originValue;
-		private Vector3 directionValue;
 
-		public Ray(Vector3 origin, Vector3 direction)
+		// Every ray of the stand-in's camera looks along +z.
+		public Ray(Vector3 origin)
 		{
 			originValue = origin;
-			directionValue = direction;
 		}
 
 		public Vector3 origin { get { return originValue; } }
-		public Vector3 direction { get { return directionValue; } }
 	}
 
 	public struct RaycastHit

@@ -52,7 +52,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			Vector3 eye = transform.position;
-			return new Ray(new Vector3(eye.x + position.x, eye.y + position.y, eye.z), new Vector3(0f, 0f, 1f));
+			return new Ray(new Vector3(eye.x + position.x, eye.y + position.y, eye.z));
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
