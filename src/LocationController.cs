@@ -84,6 +84,8 @@ public class LocationController : MonoBehaviour
 			}
 		}
 
+		if (conversation.Action == Conversation.PlayerAction.Freeze)
+			yield break;
 		_container.Hide();
 		conversing = false;
 	}

@@ -38,7 +38,7 @@ public class OptionsController : MonoBehaviour
     {
         get
         {
-            return (1f + (Profile.Variables["BattleSpeed"] / 100f)) + "x";
+            return (1f + (Profile.Variables["BattleSpeed"] / 100f)).ToString("G7") + "x";
         }
     }
 

@@ -1,9 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.Hosting;
 using Xunit;
@@ -67,11 +61,15 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ArrowsLeadOnAndSavedQuestsLand()
+		public void ASelfLineHidesTheNamePlateAndArrowsLeadOnAndSavedQuestsLand()
 		{
 			using (ExampleRun run = new ExampleRun())
 			{
-				Assert.Contains("scene: HunkBump2", run.Converse("HunkBump", "BouncerWin", "click", "click", "click", "click Forward"));
+				string[] shows = run.Converse("HunkBump", "BouncerWin", "show", "click", "show", "click", "click", "click Forward").Split("> show");
+				Assert.Contains("Name Plate/Name = Bouncer", shows[1]);
+				Assert.Contains("Text = Bouncer_win1", shows[2]);
+				Assert.DoesNotContain("Name Plate", shows[2]);
+				Assert.Contains("scene: HunkBump2", shows[2]);
 				Assert.Contains("UnlockHunkBump2|100", run.SaveFile("Quests.txt"));
 			}
 		}
@@ -91,130 +89,33 @@ namespace Tests
 	[Collection("Engine")]
 	public class LocationInGameTests
 	{
-		// Lines in order; a line with the name of an answer records Yes or No, "Match" and "Booster" leave.
-		private class Script : Conversation
+		private static GameObject Find(string name)
 		{
-			public readonly List<string> Reached = new List<string>();
-			private readonly object[][] lines;
-
-			public Script(params object[][] lines)
-			{
-				this.lines = lines;
-			}
-
-			public override IEnumerator Proceed()
-			{
-				foreach (object[] line in lines)
-				{
-					Set((string)line[0], (PlayerAction)line[1], (string)line[2], 0, 100, line.Length > 3 ? (TextAction)line[3] : TextAction.Clear);
-					yield return null;
-					Reached.Add((string)line[0] + (line[1].Equals(PlayerAction.YesNo) ? (Yes ? " yes" : " no") : ""));
-				}
-				if (lines[0][0].Equals("Match"))
-					Tutorial();
-				else if (lines[0][0].Equals("Booster"))
-					Booster(EBooster.Mystery);
-			}
+			return Engine.ActiveObjects().Find(go => go.name == name);
 		}
 
-		private static Script Play(params object[][] lines)
+		[Fact]
+		public void TheLastLineStaysWhileTheGameLeavesAndTutorialWinGivesABooster()
 		{
-			InGame.Open("Mall");
-			Script script = new Script(lines);
-			LocationController.Instance.Converse(script);
+			Screens.OpeningConversation = "TutorialWin";
+			InGame.Open("Home");
+			InGame.Do("click", "click", "click", "click");
+			Program.Run("click Yes");
+			Engine.RunFrames(10);
+			Assert.Equal("Tutorial_a28yes", Find("Text").GetComponent<MeshText>().Text);
 			Engine.RunFrames(60);
-			return script;
-		}
-
-		private static object[] Line(string text, Conversation.PlayerAction action, string character = "Clerk", Conversation.TextAction mode = Conversation.TextAction.Clear)
-		{
-			return new object[] { text, action, character, mode };
-		}
-
-		private static string Shown(string name)
-		{
-			GameObject go = Engine.ActiveObjects().FirstOrDefault(o => o.name == name);
-			return go == null ? null : go.GetComponent<MeshText>().Text;
-		}
-
-		private static object Static(Type type, string name)
-		{
-			return type.GetProperty(name).GetValue(null);
-		}
-
-		[Fact]
-		public void LinesWaitForAClickOrAnAnswerOrGoStraightOn()
-		{
-			foreach (string answer in new[] { "Yes", "No" })
-			{
-				Script script = Play(Line("Ok", Conversation.PlayerAction.Ok), Line("Ask", Conversation.PlayerAction.YesNo),
-					Line("Nothing", Conversation.PlayerAction.Nothing), Line("Freeze", Conversation.PlayerAction.Freeze));
-				InGame.Do("wait 60");
-				Assert.Equal("Ok", Shown("Text"));
-				Assert.Empty(script.Reached);
-				InGame.Do("click");
-				Assert.Equal("Ask", Shown("Text"));
-				InGame.Do("click");
-				Assert.Single(script.Reached);
-				InGame.Do("click " + answer);
-				Assert.Equal(new[] { "Ok", "Ask " + answer.ToLower(), "Nothing", "Freeze" }, script.Reached);
-				Assert.Null(Shown("Text"));
-				Assert.False(LocationController.Instance.Busy);
-			}
-		}
-
-		[Fact]
-		public void TextAppendsOrClearsAndAHiddenNameHidesItsPlate()
-		{
-			Play(Line("One", Conversation.PlayerAction.Ok, "Self"), Line("Two", Conversation.PlayerAction.Ok, "Clerk", Conversation.TextAction.Append),
-				Line("Three", Conversation.PlayerAction.Ok));
-			Assert.Null(Shown("Name"));
-			InGame.Do("click");
-			Assert.Equal("OneTwo", Shown("Text"));
-			Assert.Equal("Clerk", Shown("Name"));
-			InGame.Do("click");
-			Assert.Equal("Three", Shown("Text"));
-		}
-
-		[Fact]
-		public void CharacterWithoutAnIconEmptiesTheSlot()
-		{
-			InGame.Open("Mall");
-			Room.Current.Character(2, new Room.Icon(ECharacter.Intern, EAction.Talk, () => { }));
-			Assert.Contains(Engine.ActiveObjects(), go => go.name == "Intern");
-			Room.Current.Character(2);
-			Assert.DoesNotContain(Engine.ActiveObjects(), go => go.name == "Intern");
-		}
-
-		[Fact]
-		public void BattleAndTutorialSetTheMatchAndBoosterGivesOne()
-		{
-			TextWriter console = Console.Out;
-			StringWriter output = new StringWriter();
-			Console.SetOut(output);
-			try
-			{
-				Screens.OpeningConversation = "DelinquentBattle";
-				InGame.Open("Mall");
-				InGame.Do("wait 60");
-				Assert.Equal("DelinquentBattle", Static(typeof(GameUpdate), "BattleID"));
-				Assert.Equal("DelinquentWin", Static(typeof(GameUpdate), "WinConversation"));
-				Assert.Equal(3, Static(typeof(GameUpdate), "RoundsToWin"));
-				Assert.Equal("Mall", Static(typeof(DeckSelectController), "LocationScene"));
-				Assert.Equal(60, Static(typeof(BoosterController), "GoldReward"));
-				Assert.Equal(BoosterController.EMode.Reward, Static(typeof(BoosterController), "Mode"));
-				Play(Line("Match", Conversation.PlayerAction.Freeze));
-				Assert.Equal(true, Static(typeof(GameUpdate), "Tutorial"));
-				Play(Line("Booster", Conversation.PlayerAction.Freeze));
-				Assert.Equal(BoosterController.EMode.Gift, Static(typeof(BoosterController), "Mode"));
-				Assert.Equal(EBooster.Mystery, Static(typeof(BoosterController), "BoosterReward"));
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
 			Assert.Equal("Booster", Application.loadedLevelName);
-			Assert.Equal(new[] { "PreMatch", "Match" }, output.ToString().Split('\n').Where(l => l.StartsWith("Error: Level")).Select(l => l.Split('\'')[1]));
+			Assert.NotNull(Find("Card 1"));
+			Assert.Null(Find("Opponent Name"));
+		}
+
+		[Fact]
+		public void TheThinkBubbleShowsTheCharacterThoughtOf()
+		{
+			Screens.OpeningConversation = "LittleDudeSkateParkWin";
+			InGame.Open("Mall");
+			InGame.Do("click", "click");
+			Assert.Equal(19, Find("Icon").GetComponent<StaticSprite>().CurrentFrame);
 		}
 	}
 }

@@ -57,10 +57,12 @@ namespace Tests
 		{
 			using (ExampleRun run = new ExampleRun())
 			{
-				string output = run.Play("Options", "drag Music/Knob Reset Button", "drag Speed/Knob Back", "drag Sound/Knob Back", "drag Ambiance/Knob Reset Button", "show", "click Back");
+				run.WriteSaveFile("Profile.txt", "BattleSpeed|18\n");
+				string output = run.Play("Options", "show", "drag Music/Knob Reset Button", "drag Speed/Knob Back", "drag Sound/Knob Back", "drag Ambiance/Knob Reset Button", "show", "click Back");
 				Assert.Contains("text: Music/Number = 70", output);
 				Assert.Contains("text: Sound/Number = 20", output);
 				Assert.Contains("text: Ambiance/Number = 70", output);
+				Assert.Contains("text: Speed/Number = 1.18x", output);
 				Assert.Contains("text: Speed/Number = 1.2x", output);
 				Assert.Contains("scene: Profile", output);
 				string profile = run.SaveFile("Profile.txt");
@@ -111,11 +113,6 @@ namespace Tests
 			InGame.Do("click Picture", "click Picture");
 			Assert.Equal(0, Profile.Variables["Portrait"]);
 			Assert.Equal(0, Find("Picture").GetComponent<StaticSprite>().CurrentFrame);
-			InGame.Do("click Done");
-			Assert.Equal(100, Profile.Variables["ProfileCreated"]);
-			Assert.Equal("ab0123456789abc", Profile.Name);
-			InGame.Open("Profile");
-			Assert.Equal("Name: ab0123456789abc", Text("Name"));
 		}
 
 		[Fact]

@@ -75,7 +75,7 @@ public static partial class Screens
 		Parts.Set(container, "_no", Clickable(Parts.StaticSprite("No", box, 2f, -2f, -5f)));
 		GameObject bubble = Parts.Object("Think Bubble", box, 4f, 1.5f);
 		Parts.Set(container, "_thinkBubble", bubble);
-		Parts.Set(container, "_thinkBubbleIcon", Parts.StaticSprite("Icon", bubble, 0f, 0f));
+		Parts.Set(container, "_thinkBubbleIcon", Parts.StaticSprite("Icon", bubble, 0f, 0f, 0f, 8, 8));
 		Parts.Set(container, "_actor", Parts.StaticSprite("Actor", go, -7f, 1f, 1f, 8, 8));
 		return container;
 	}
