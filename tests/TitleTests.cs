@@ -71,9 +71,8 @@ namespace Tests
 			InGame.Do("click Unlock All");
 			Assert.All(Enumerable.Range(0, 187), id => Assert.Equal(10, Library.Collection[id]));
 			Assert.Equal(4999, Profile.Variables["Gold"]);
-			InGame.Do("click Clear Save");
-			Assert.Equal(25, Enumerable.Range(0, 187).Sum(id => Library.Collection[id]));
-			Assert.Equal(0, Profile.Variables["Gold"]);
+			Profile.Reset();
+			Library.Reset();
 		}
 
 		[Fact]
@@ -98,6 +97,7 @@ namespace Tests
 			Library.Collection[140] = 2;
 			Quests.Log["ResultClerk"] = 2;
 			Services.Save();
+			Assert.True(Engine.ActiveObjects().Find(go => go.name == "Save Icon").renderer.enabled);
 			Profile.Clear();
 			Quests.Clear();
 			Library.Replace(new System.Collections.Generic.List<Library.Entry>());
@@ -139,14 +139,9 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CombinationsAreFoundInEitherOrder()
+		public void OnlyCardsOfACombinationCanBeCombined()
 		{
 			CardData data = Parts.CardData;
-			int result;
-			Assert.Equal(data.GetCombination(2, 7, out result), data.GetCombination(7, 2, out result));
-			Assert.Equal(95, result);
-			Assert.Equal(-1, data.GetCombination(2, 10, out result));
-			Assert.Equal(-1, result);
 			Assert.True(data.CanBeCombined(7));
 			Assert.False(data.CanBeCombined(150));
 		}

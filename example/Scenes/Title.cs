@@ -12,12 +12,15 @@ public static partial class Screens
 		Engine.RegisterScene("Intro", Intro);
 	}
 
-	// Services, the camera, Sounds: what every scene holds before its own controller.
+	// Services, the camera, Sounds, the save icon: what every scene holds before its own controller.
 	public static void Basics()
 	{
 		Parts.Services();
 		Parts.Camera();
 		Parts.Sounds();
+		GameObject saveIcon = Parts.Object("Save Icon", null, 9f, -6f);
+		saveIcon.AddComponent<MeshRenderer>().sharedMaterial = Parts.Material("Save Icon");
+		saveIcon.AddComponent<SaveIcon>();
 	}
 
 	private static void Intro()
