@@ -26,7 +26,7 @@ public class Popup : MonoBehaviour
 
     public IEnumerator ShowPopup(PopupCallback onHide, string textId, int firstFrame, string firstLabel, PopupCallback firstAction, int secondFrame, string secondLabel, PopupCallback secondAction, string value = null)
     {
-        _message.Text = (value == null ? Fetcher.Text[textId] : string.Format(Fetcher.Text[textId], value));
+        _message.Text = Fetcher.Text[textId];
         _firstButton.CurrentFrame = firstFrame;
         _firstLabel.Text = Fetcher.Text[firstLabel];
         _secondButton.CurrentFrame = secondFrame;

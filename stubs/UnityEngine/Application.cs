@@ -6,7 +6,7 @@ using UnityEngine.Hosting;
 
 namespace UnityEngine
 {
-	public enum ThreadPriority { Low = 0, BelowNormal = 1, Normal = 2, High = 4 }
+	public enum ThreadPriority { Low = 0 }
 
 	public static class Application
 	{
@@ -48,11 +48,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-		RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306
+		Return = 13, Escape = 27, Space = 32, Z = 122, LeftControl = 306
 	}
 
 	// Input is fed by the host; presses and releases take effect at the start of the next frame.
@@ -85,11 +81,6 @@ namespace UnityEngine
 	public static class Random
 	{
 		private static System.Random generator = new System.Random(0);
-
-		public static int seed
-		{
-			set { generator = new System.Random(value); }
-		}
 
 		public static int Range(int min, int max)
 		{

@@ -307,22 +307,6 @@ namespace UnityEngine.Hosting
 			}
 		}
 
-		internal static void EnabledChanged(MonoBehaviour script, bool value)
-		{
-			if (deferring > 0 || !script.awoken)
-			{
-				return;
-			}
-			if (value)
-			{
-				EnableScript(script);
-			}
-			else
-			{
-				DisableScript(script);
-			}
-		}
-
 		private static void AwakeScript(MonoBehaviour script)
 		{
 			if (script.awoken)

@@ -17,10 +17,6 @@ namespace UnityEngine
 
 		public int layer { get; set; }
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -195,19 +191,7 @@ namespace UnityEngine
 		public bool enabled
 		{
 			get { return m_Enabled; }
-			set
-			{
-				if (m_Enabled == value)
-				{
-					return;
-				}
-				m_Enabled = value;
-				MonoBehaviour script = this as MonoBehaviour;
-				if (script != null && gameObject.activeInHierarchy && gameObject.inScene)
-				{
-					Engine.EnabledChanged(script, value);
-				}
-			}
+			set { m_Enabled = value; }
 		}
 	}
 

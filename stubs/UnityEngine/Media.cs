@@ -125,7 +125,6 @@ namespace UnityEngine
 
 		public int timeSamples
 		{
-			get { return 0; }
 			set { startTime = Time.realtimeSinceStartup; }
 		}
 

@@ -125,28 +125,17 @@ namespace UnityEngine
 			return children[index];
 		}
 
-		// Finds a direct child by name (a '/' path goes down several levels), inactive children too.
+		// Finds a direct child by name, inactive children too.
 		public Transform FindChild(string name)
 		{
-			Transform current = this;
-			foreach (string part in name.Split('/'))
+			foreach (Transform child in children)
 			{
-				Transform next = null;
-				foreach (Transform child in current.children)
+				if (child.name == name && !child.destroyed)
 				{
-					if (child.name == part && !child.destroyed)
-					{
-						next = child;
-						break;
-					}
+					return child;
 				}
-				if (next == null)
-				{
-					return null;
-				}
-				current = next;
 			}
-			return current;
+			return null;
 		}
 
 		public void Rotate(float xAngle, float yAngle, float zAngle)
