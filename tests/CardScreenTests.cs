@@ -31,7 +31,7 @@ namespace Tests
 		{
 			using (ExampleRun run = new ExampleRun())
 			{
-				string library = "150|2\n15|1\n2|2\n88|3\n126|1\n183|1\n";
+				string library = "150|2\n15|1\n2|2\n88|3\n126|2\n183|1\n";
 				run.WriteSaveFile("Library.txt", library);
 				run.WriteSaveFile("Deck_1.txt", "0\n88,88,\n");
 				string output = run.Play("Recycle", "show", "drag Library/Card 1 Drop Area", "hold LeftControl", "click Library/Card 2",
@@ -100,7 +100,7 @@ namespace Tests
 		{
 			using (ExampleRun run = new ExampleRun())
 			{
-				run.WriteSaveFile("Library.txt", "2|2\n7|1\n");
+				run.WriteSaveFile("Library.txt", "2|2\n7|1\n126|2\n");
 				string output = run.Play("Alchemy", "drag Library/Card 1 Slot A/Drop Area", "drag Library/Card 2 Slot B/Drop Area", "show",
 					"click Slot Result/Drop Area", "wait 120", "show", "drag Library/Card 1 Slot A/Drop Area", "show",
 					"drag Slot Result/Drop Area Library/Drop Area", "click Library Sort Mode", "drag Library/Card 1 Slot A/Drop Area", "show",
@@ -112,7 +112,7 @@ namespace Tests
 				Assert.Equal("x1", Amount(shows[3], "Library", "Rusty Rocket"));
 				Assert.Contains("Library Sort Mode = Rarity", shows[3]);
 				Assert.Contains("'Map'", output);
-				Assert.Equal(new[] { "2|1", "95|1" }, Lines(run.SaveFile("Library.txt")));
+				Assert.Equal(new[] { "126|2", "2|1", "95|1" }, Lines(run.SaveFile("Library.txt")));
 				Assert.Contains("DiscoveredCombination0|100", run.SaveFile("Profile.txt"));
 			}
 		}
@@ -243,9 +243,69 @@ namespace Tests
 			Assert.Equal(100, Profile.Variables["Legendary2"]);
 			Library.Collection[150] = 1;
 			SingleController.CardId = 150;
+			// Shown with more rules than its seven text lines hold: the rest goes on the seventh.
+			CardData.CardObj plain = Parts.CardData.cards[150];
+			Parts.CardData.cards[150] = new CardData.CardObj { name = plain.name, flavor = plain.flavor, arrowSet = plain.arrowSet,
+				disableImmune = true, removeImmune = true, rotateImmune = true, reviveImmune = true, invincible = true, protection = true,
+				activation = CardData.CardActivation.place, effect = CardData.CardEffect.heal, target = CardData.CardTarget.selfCard };
 			InGame.Open("Single");
+			Parts.CardData.cards[150] = plain;
 			SingleController.CardId = 0;
 			Assert.Equal(2, Library.Collection[150]);
+			Assert.EndsWith("While card is enabled|owner takes no damage.|Placement:||Revive this card.|",
+				Find("Single/Card").GetComponent<Card>().text.Text);
+		}
+
+		// Escape while a card is held: the card goes back where it was taken from before the library is kept.
+		[Fact]
+		public void EscapeDuringADragGivesTheCardBack()
+		{
+			InGame.Open("Intro");
+			Library.Clear();
+			Library.Collection[150] = 2;
+			Library.Collection[2] = 1;
+			foreach (string scene in new[] { "Recycle", "Alchemy" })
+			{
+				InGame.Open(scene);
+				if (scene == "Alchemy")
+				{
+					InGame.Do("drag Library/Card 1 Slot A/Drop Area");
+				}
+				Vector3 at = Find(scene == "Alchemy" ? "Slot A/Drop Area" : "Library/Card 1").transform.position;
+				Vector3 eye = Camera.main.transform.position;
+				Engine.MoveMouse(at.x - eye.x, at.y - eye.y);
+				Engine.PressMouse(0);
+				Engine.RunFrames(10);
+				InGame.Do("press Escape");
+				Engine.ReleaseMouse(0);
+				Engine.RunFrame();
+				Assert.Equal(2, Library.Collection[150]);
+				Assert.Equal(1, Library.Collection[2]);
+			}
+		}
+
+		// A goto-animation step plays the next animation; only that animation's own end destroys the sprite.
+		[Fact]
+		public void SpriteGoesOnToItsNextAnimationAndIsDestroyedAtThatOnesEnd()
+		{
+			InGame.Open("Single");
+			GameObject go = new GameObject("Animated");
+			go.SetActive(false);
+			go.AddComponent<MeshFilter>();
+			Sprite sprite = go.AddComponent<Sprite>();
+			sprite.frameSizeX = sprite.frameSizeY = 64;
+			sprite.sourceW = sprite.sourceH = sprite.textureSize = 1024;
+			sprite.animations = new[] { new Sprite.AnimationObj { frames = new[] { 0 }, after = Sprite.Afters.gotoanimX, afterX = 1 },
+				new Sprite.AnimationObj { frames = new[] { 1, 2 }, after = Sprite.Afters.destroy } };
+			go.SetActive(true);
+			sprite.Animate();
+			Engine.RunFrame();
+			Assert.True(sprite != null);
+			Assert.Equal(1, sprite.anim);
+			sprite.Animate();
+			sprite.Animate();
+			Engine.RunFrame();
+			Assert.True(sprite == null);
 		}
 	}
 }

@@ -170,5 +170,29 @@ namespace Tests
 			InGame.Do("drag Music/Knob Reset Button");
 			Assert.Equal(0.7f, MusicPlayer.Instance.audio.volume, 3);
 		}
+
+		// The players kept from the last scene stay the ones in charge when the new scene's players destroy themselves.
+		[Fact]
+		public void KeptMusicAndAmbiancePlayersStayInChargeWhenTheNextOnesDestroyThemselves()
+		{
+			InGame.Open("Options");
+			MusicPlayer music = MusicPlayer.Instance;
+			GameObject ambiance = new GameObject("Ambiance");
+			ambiance.AddComponent<AudioSource>();
+			AmbiancePlayer kept = ambiance.AddComponent<AmbiancePlayer>();
+			Object.DontDestroyOnLoad(music.gameObject);
+			Object.DontDestroyOnLoad(ambiance);
+			MusicPlayer.AutoDestroyNext = AmbiancePlayer.AutoDestroyNext = true;
+			InGame.Open("Options");
+			GameObject next = new GameObject("Ambiance");
+			next.AddComponent<AudioSource>();
+			next.AddComponent<AmbiancePlayer>();
+			Engine.RunFrame();
+			Assert.Same(music, MusicPlayer.Instance);
+			Assert.Same(kept, AmbiancePlayer.Instance);
+			Object.Destroy(music.gameObject);
+			Object.Destroy(ambiance);
+			Engine.RunFrame();
+		}
 	}
 }

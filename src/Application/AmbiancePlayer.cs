@@ -60,7 +60,7 @@ public class AmbiancePlayer : MonoBehaviour
 
   private void OnDisable()
   {
-    if (AutoDestroyNext)
+    if (AutoDestroyNext || Instance != this)
       return;
     Instance = null;
   }

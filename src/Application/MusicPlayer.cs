@@ -70,7 +70,7 @@ public class MusicPlayer : MonoBehaviour
 
   private void OnDisable()
   {
-    if (AutoDestroyNext)
+    if (AutoDestroyNext || Instance != this)
       return;
     Instance = null;
   }

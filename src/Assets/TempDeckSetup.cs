@@ -268,7 +268,7 @@ public class TempDeckSetup : MonoBehaviour {
 						System.IO.File.WriteAllText("deckwip.txt", tempText);
 					}
 					
-					if (h.collider.gameObject.name == "loadbutton")
+					if (h.collider.gameObject.name == "loadbutton" && System.IO.File.Exists("deckwip.txt"))
 					{
 						countCards = 0;
 						cardList = cards.GetComponentsInChildren<Card>();

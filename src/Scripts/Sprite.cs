@@ -274,7 +274,7 @@ public class Sprite : MonoBehaviour
 				}
 
 				if ( animations[ anim ].after == Afters.gotoanimX ) { SetAnim( animations[ anim ].afterX, true ); }
-				if ( animations[ anim ].after == Afters.destroy ) { markedForDestroy = true; }
+				else if ( animations[ anim ].after == Afters.destroy ) { markedForDestroy = true; }
 			}
 
 			if ( frame > -1 && frame < animations[ anim ].frames.Length )

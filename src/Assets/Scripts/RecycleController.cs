@@ -201,7 +201,7 @@ public class RecycleController : MonoBehaviour
 
         for (int i = 0; i < library.Count; ++i) {
             if (_cardData.cards[library[i].ID].rarity == CardData.CardRarity.legendary) {
-                removedCards.Add(new Library.Entry(library[i].ID, 1));
+                removedCards.Add(new Library.Entry(library[i].ID, library[i].Amount));
                 library.RemoveAt(i--);
             }
         }
@@ -458,6 +458,7 @@ public class RecycleController : MonoBehaviour
 
 		if( Input.GetKeyDown(KeyCode.Escape) ) {
 			Sounds.Play("Misc_Menu_Back", 1.0f, 0.0f, true);
+			if(draggingCard) ReturnCard();
 			StartCoroutine(Transfer(ReturnScene));
 			return;
 		}

@@ -73,6 +73,7 @@ public class Services : MonoBehaviour
 			if ( NerdGPG.Instance.isSignedIn() )
 			{
 				string dataString = saveNumber.ToString() + "#" + profile + "#" + library + "#" + quests;
+				string activeDeck = DeckEditorController.ActiveDeck;
 				for ( int i = 0; i < 6; ++i )
 				{
 					DeckEditorController.ActiveDeck = "Deck_" + ( i + 1 );
@@ -82,6 +83,7 @@ public class Services : MonoBehaviour
 						dataString += DeckEditorController.FilePath.ReadAllText();
 					}
 				}
+				DeckEditorController.ActiveDeck = activeDeck;
 
 				NerdGPG.Instance.saveToCloud( 0, Encoding.UTF8.GetBytes( dataString ) );
 

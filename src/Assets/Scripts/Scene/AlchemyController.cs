@@ -216,7 +216,7 @@ public class AlchemyController : MonoBehaviour
         {
             if (_cardData.cards[library[i].ID].rarity == CardData.CardRarity.legendary)
             {
-                this.removedCards.Add(new Library.Entry(library[i].ID, 1));
+                this.removedCards.Add(new Library.Entry(library[i].ID, library[i].Amount));
                 library.RemoveAt(i--);
             }
         }
@@ -531,6 +531,7 @@ public class AlchemyController : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             Sounds.Play("Misc_Menu_Back");
+            ReturnCard();
             Save();
             StartCoroutine(Transfer(ReturnScene));
             return;

@@ -186,7 +186,7 @@ public class FreeGameUpdate : MonoBehaviour {
 		playerdeck[1] = playerdecks[1];
 	
 
-		for (int j=0; j < players; j++) {
+		for (int j=(PlayerDeck != null ? 1 : 0); j < players; j++) {
 
 			countCards=0;			
 			tempText = File.ReadAllText(playerdeck[j]+".txt");

@@ -255,6 +255,7 @@ public class Card : MonoBehaviour {
 			if(cardDatabase.cards[i].activation == CardData.CardActivation.attackOpponent){WordLineAdd("Opponent attacked: (UNIMPLEMENTED!!!)");}
 			
 			tempLine++;
+			if(tempLine > 6){tempLine = 6;}
 			
 			if( cardDatabase.cards[i].effect == CardData.CardEffect.atk || cardDatabase.cards[i].effect == CardData.CardEffect.heal || cardDatabase.cards[i].effect == CardData.CardEffect.remove
 				|| cardDatabase.cards[i].effect == CardData.CardEffect.rotate || cardDatabase.cards[i].effect == CardData.CardEffect.kill || cardDatabase.cards[i].effect == CardData.CardEffect.movePatrolX
@@ -533,6 +534,7 @@ public class Card : MonoBehaviour {
 		{
 		tempText[tempLine] = tempText[tempLine] + w + "|";
 		tempLine++;
+		if(tempLine > 6){tempLine = 6;}
 		}
 	
 	public void WordWrapAdd(string w)
