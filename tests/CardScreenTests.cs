@@ -136,6 +136,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AlchemyShowsAKnownCombinationsResultAndLeavingGivesBackOnlyTheTwoCards()
+		{
+			using (ExampleRun run = new ExampleRun())
+			{
+				run.WriteSaveFile("Library.txt", "2|1\n7|1\n");
+				run.WriteSaveFile("Profile.txt", "DiscoveredCombination0|100\n");
+				string output = run.Play("Alchemy", "drag Library/Card 1 Slot A/Drop Area", "drag Library/Card 2 Slot B/Drop Area", "show",
+					"click Back");
+				Assert.Contains("Slot Result/Card/Name = Rusty Rocket", output);
+				Assert.Equal(new[] { "2|1", "7|1" }, Lines(run.SaveFile("Library.txt")));
+			}
+		}
+
+		[Fact]
 		public void LegendaryAndSingleShowTheirCardAndGoBack()
 		{
 			using (ExampleRun run = new ExampleRun())

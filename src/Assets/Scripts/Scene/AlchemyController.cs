@@ -1006,7 +1006,7 @@ public class AlchemyController : MonoBehaviour
 				library.Add(new Library.Entry(_cardB.cardID, 1));
 			}
 		}
-		if(_cardResult.gameObject.activeSelf)
+		if(_cardResult.gameObject.activeSelf && !_cardA.gameObject.activeSelf)
 		{
 			bool found = false;
 			foreach (var i in library)
