@@ -266,8 +266,7 @@ namespace Tests
 			Parts.CardData.cards[150] = plain;
 			SingleController.CardId = 0;
 			Assert.Equal(2, Library.Collection[150]);
-			Assert.EndsWith("While card is enabled|owner takes no damage.|Placement:||Revive this card.|",
-				Find("Single/Card").GetComponent<Card>().text.Text);
+			Assert.EndsWith("While card is enabled|owner takes no damage.|Placement:||Revive this card.|", Text("Single/Card/Text"));
 		}
 
 		// Escape while a card is held: the card goes back where it was taken from before the library is kept.
