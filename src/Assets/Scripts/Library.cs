@@ -242,10 +242,7 @@ public class Library : MonoBehaviour
 	{
 		foreach ( int id in startingCards )
 		{
-			Library library = this;
-			int lib = id;
-			lib = library[ lib ];
-			this[ id ] = lib + 1;
+			this[ id ]++;
 		}
 
 		// Remove all other card decks
