@@ -63,7 +63,7 @@ public class Quests : MonoBehaviour
 
 		if ( DebugSettings.UnlockAllLocations )
 		{
-			for ( int i = 0; i < 15; ++i )
+			for ( int i = 0; i < (int)ELocation._NUM; ++i )
 			{
 				this[ "Unlock" + (ELocation)i ] = 100;
 			}
