@@ -165,20 +165,20 @@ public class AlchemyController : MonoBehaviour
 			}
 		}
 		List<Library.Entry> deckUniques = new List<Library.Entry>();
-		foreach(var k in decks)
+		foreach(var deck in decks)
 		{
-			if(k != null)
+			if(deck != null)
 			{
-				foreach(var l in k)
+				foreach(var entry in deck)
 				{
 					bool found = false;
-					foreach(var m in deckUniques)
+					foreach(var unique in deckUniques)
 					{
-						if(l.ID == m.ID)
+						if(entry.ID == unique.ID)
 						{
-							if(l.Amount > m.Amount)
+							if(entry.Amount > unique.Amount)
 							{
-								m.Amount = l.Amount;
+								unique.Amount = entry.Amount;
 							}
 							found = true;
 							break;
@@ -186,24 +186,24 @@ public class AlchemyController : MonoBehaviour
 					}
 					if(!found)
 					{
-						deckUniques.Add(new Library.Entry(l.ID, l.Amount));
+						deckUniques.Add(new Library.Entry(entry.ID, entry.Amount));
 					}
 				}
 			}
 		}
-		foreach(var m in deckUniques)
+		foreach(var unique in deckUniques)
 		{
 			for(int i = 0; i < library.Count; i++)
 			{
-				if(m.ID == library[i].ID)
+				if(unique.ID == library[i].ID)
 				{
-					if(m.Amount >= library[i].Amount)
+					if(unique.Amount >= library[i].Amount)
 					{
 						library.RemoveAt(i--);
 					}
 					else
 					{
-						library[i].Amount -= m.Amount;
+						library[i].Amount -= unique.Amount;
 					}
 				}
 			}
@@ -341,12 +341,12 @@ public class AlchemyController : MonoBehaviour
         }
 
         float val = Button(buttonTransform);
-		int maxtoff = (cards.Count) / 3;
+		int numLines = (cards.Count) / 3;
 		if(cards.Count % 3 > 0)
 		{
-			maxtoff++;
+			numLines++;
 		}
-		int totalStep = Math.Max(0, maxtoff-3);
+		int totalStep = Math.Max(0, numLines-3);
 
 		curStep += (val-0.5f)*Time.deltaTime*_scrollSpeed;
 		curStep = Mathf.Clamp(curStep, 0, totalStep);
@@ -373,25 +373,25 @@ public class AlchemyController : MonoBehaviour
 				}
 				else
 				{
-					int tur = (int)_cardData.cards[cards[c].ID].rarity;
-					if(tur > 0)
+					int materialIndex = (int)_cardData.cards[cards[c].ID].rarity;
+					if(materialIndex > 0)
 					{
-						tur++;
+						materialIndex++;
 					}
-					cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[tur];
+					cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[materialIndex];
 				}
-				int _combination = 0;
+				int resultCard = 0;
 				if(!_cardA.gameObject.activeSelf && !_cardB.gameObject.activeSelf)
 				{
 					highlightObjects[i].SetActive(!_cardData.CanBeCombined(cardObjects[i].cardID));
 				}
 				else if(_cardA.gameObject.activeSelf && !_cardB.gameObject.activeSelf)
 				{
-					highlightObjects[i].SetActive(_cardData.GetCombination(_cardA.cardID, cardObjects[i].cardID, out _combination) == -1);
+					highlightObjects[i].SetActive(_cardData.GetCombination(_cardA.cardID, cardObjects[i].cardID, out resultCard) == -1);
 				}
 				else if(_cardB.gameObject.activeSelf && !_cardA.gameObject.activeSelf)
 				{
-					highlightObjects[i].SetActive(_cardData.GetCombination(_cardB.cardID, cardObjects[i].cardID, out _combination) == -1);
+					highlightObjects[i].SetActive(_cardData.GetCombination(_cardB.cardID, cardObjects[i].cardID, out resultCard) == -1);
 				}
 				else
 				{
@@ -491,15 +491,15 @@ public class AlchemyController : MonoBehaviour
         _noCard.SetActive(false);
         if (_cardA.gameObject.activeSelf && _cardB.gameObject.activeSelf)
         {
-            int t;
-            combination = _cardData.GetCombination(_cardA.cardID, _cardB.cardID, out t);
+            int resultCard;
+            combination = _cardData.GetCombination(_cardA.cardID, _cardB.cardID, out resultCard);
             if (combination == -1)
             {
                 _noCard.SetActive(true);
             }
             else
             {
-                _cardResult.SetCard(t);
+                _cardResult.SetCard(resultCard);
                 if (Profile.Variables["DiscoveredCombination" + combination] >= 100)
                 {
                     _cardResult.gameObject.SetActive(true);
