@@ -149,34 +149,34 @@ public class CardShopController : MonoBehaviour {
 		if(cards.Count % 3 > 0) numLines ++;
 
 
-		int maxS = Math.Max(0, numLines - 3);
+		int maxStep = Math.Max(0, numLines - 3);
 
 
 		curStep += (buttonVal - 0.5f) * Time.deltaTime * _scrollSpeed;
-		curStep = Mathf.Clamp(curStep, 0f, maxS);
-		int S = Mathf.RoundToInt(curStep);
+		curStep = Mathf.Clamp(curStep, 0f, maxStep);
+		int step = Mathf.RoundToInt(curStep);
 
 
 
 
-		if(S == prevStep) return;
+		if(step == prevStep) return;
 		if(!skipSound) Sounds.Play("Gameplay_Enemy_Card_Turns_Shown_To_Player", 0.5f, soundManager: true);
 		for(int i=0;i<9;i++){
-			int val = S*3 + i;
-			if(val < cards.Count){
+			int index = step*3 + i;
+			if(index < cards.Count){
 				cardObjects[i].gameObject.SetActive(true); 
-				cardObjects[i].SetCard(cardObjects[i].cardID = cards[val].ID);
-				if(cards == library) cardObjects[i].transform.FindChild("Multiples").GetComponent<MeshText>().Text = "x" + cards[val].Amount.ToString();
-				else cardObjects[i].transform.FindChild("Multiples").GetComponent<MeshText>().Text = _cardData.cards[cards[val].ID].value.ToString() + "g";
-				if(cards[val].Amount == 0) cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[1];
+				cardObjects[i].SetCard(cardObjects[i].cardID = cards[index].ID);
+				if(cards == library) cardObjects[i].transform.FindChild("Multiples").GetComponent<MeshText>().Text = "x" + cards[index].Amount.ToString();
+				else cardObjects[i].transform.FindChild("Multiples").GetComponent<MeshText>().Text = _cardData.cards[cards[index].ID].value.ToString() + "g";
+				if(cards[index].Amount == 0) cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[1];
 				else {
-					int v = (int)_cardData.cards[cards[val].ID].rarity;
+					int v = (int)_cardData.cards[cards[index].ID].rarity;
 					if(v > 0) v ++;
 					cardObjects[i].cardFrame.renderer.material = cardObjects[i].cardMaterial[v];
 				}
 			}else cardObjects[i].gameObject.SetActive(false); 
 		}
-		prevStep = S;
+		prevStep = step;
 	}
 	void Refresh(){
 		_goldAmount.Set(Profile.Variables["Gold"]);
@@ -411,20 +411,20 @@ public class CardShopController : MonoBehaviour {
 				if(hit.collider.gameObject.name.Contains("Card ")){
 					Card c = hit.collider.gameObject.GetComponent<Card>();
 					List<Library.Entry> col = library;
-					Card[] roll = libraryCards;
+					Card[] cardObjects = libraryCards;
 					if(hit.collider.transform.parent.gameObject.name == "Library") {
 						col = shop;
-						roll = shopCards;
+						cardObjects = shopCards;
 					}
 					for(int i=0;i<col.Count;i++){
 						if(col[i].ID == c.cardID){
-							int b = i / 3 - 1;
-							if(col == library) currentLibraryStep = b;
-							else currentShopStep = b;
+							int step = i / 3 - 1;
+							if(col == library) currentLibraryStep = step;
+							else currentShopStep = step;
 							Refresh();
 
 
-							foreach(Card p in roll){
+							foreach(Card p in cardObjects){
 								if(c.cardID == p.cardID){
 									Destroy(((ParticleSystem)Instantiate(p.placeFx, p.transform.position, Quaternion.identity)).gameObject, 0.5f);
 									break;
