@@ -288,11 +288,11 @@ public class CardShopController : MonoBehaviour {
 					}
 				}else{
 					if(hit.collider.gameObject.name == "Library Sort Mode"){
-						SortModes mode = (librarySortMode = (SortModes)((int)librarySortMode + 1));
+						SortModes mode = ++librarySortMode;
 						if(mode == SortModes._NUM) librarySortMode = SortModes.Value;
 						ForceRefresh();
 					}else if(hit.collider.gameObject.name == "Shop Sort Mode"){
-						SortModes mode = (shopSortMode = (SortModes)((int)shopSortMode + 1));
+						SortModes mode = ++shopSortMode;
 						if(mode == SortModes._NUM) shopSortMode = SortModes.Value;
 						else if(shopSortMode == SortModes.Duplicates) shopSortMode = SortModes.Value;
 						ForceRefresh();
