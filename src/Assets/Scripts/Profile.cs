@@ -231,11 +231,11 @@ public class Profile : MonoBehaviour
 		{
 			if ( s.Trim().Length < 1 ) { continue; }
 
-			int detector = s.IndexOf( "||" );
-			if ( detector != -1 )
+			int separator = s.IndexOf( "||" );
+			if ( separator != -1 )
 			{
-				string name = s.Substring( 0, detector );
-				string data = s.Substring( detector + 2 ).Replace( '|', '\n' );
+				string name = s.Substring( 0, separator );
+				string data = s.Substring( separator + 2 ).Replace( '|', '\n' );
 				SetString( name, data );
 			}
 			else
