@@ -132,10 +132,10 @@ public class RecycleController : MonoBehaviour
 			if( System.IO.File.Exists(DeckEditorController.FilePath) ) {
 				string[] content = SteamExtensions.ReadAllLines(DeckEditorController.FilePath);
 				string decklist = content[1];
-				string[] n = decklist.Split(new char[]{','});
+				string[] ids = decklist.Split(new char[]{','});
 
 				List<Library.Entry> deckCards = new List<Library.Entry>();
-				foreach(string x in n) {
+				foreach(string x in ids) {
 					if( x.Trim() == string.Empty ) {
 						continue;
 					}
