@@ -20,7 +20,7 @@ public class LegendarySchool2 : Conversation
 		yield return null;
 		Set ("LegendarySchool_a18", PlayerAction.Ok, "SmallBoss", 0, 100);
 		yield return null;
-		if (Quest["ResultFishbun"] == 1)
+		if (Quest["ResultFishbun"] == (int)EResult.Lost)
 		{
 			Set ("LegendarySchool_a19", PlayerAction.Ok, "SmallBoss", 0, 100);
 			yield return null;
