@@ -154,7 +154,7 @@ public class TempDeckSetup : MonoBehaviour {
 						GameObject cardObj = Instantiate(blankCard, cards.transform.position, Quaternion.identity) as GameObject;
 						cardObj.transform.parent = cards.transform;
 						
-						Card newCard = (Card)cardObj.GetComponent<Card>();
+						Card newCard = cardObj.GetComponent<Card>();
 						if (newCard != null)
 						{
 							newCard.owner = 0;
@@ -289,7 +289,7 @@ public class TempDeckSetup : MonoBehaviour {
 								GameObject cardObj = Instantiate(blankCard, cards.transform.position, Quaternion.identity) as GameObject;
 								cardObj.transform.parent = cards.transform;
 								
-								Card newCard = (Card)cardObj.GetComponent<Card>();
+								Card newCard = cardObj.GetComponent<Card>();
 								if (newCard != null)
 								{
 									newCard.owner = 0;
