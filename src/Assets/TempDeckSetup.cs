@@ -136,13 +136,13 @@ public class TempDeckSetup : MonoBehaviour {
 		//==================================
 		// HANDLE INPUT
 		//==================================
-		Ray ray1 = Camera.main.ScreenPointToRay (Input.mousePosition);
-		RaycastHit[] selected1 = Physics.RaycastAll(ray1, 1000.0f);
+		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		RaycastHit[] hits = Physics.RaycastAll(ray, 1000.0f);
 		allowInput = true;
 		touchedSlot = -1;
 		if (!hotseat && playerTurn > 0) {allowInput = false;}
 		
-	    foreach (RaycastHit h in selected1) 
+	    foreach (RaycastHit h in hits) 
 		{	
 			if (!focused && allowInput)
 			{	
