@@ -17,11 +17,11 @@ public class MultidimensionalArray<T> {
     }
     private int mult(int[] array, int start) {
         if (start < array.Length) {
-            int toBeat = array[start];
+            int product = array[start];
             for (int i = start + 1; i < array.Length; i++) {
-                toBeat *= array[i];
+                product *= array[i];
             }
-            return toBeat;
+            return product;
         } else
             return 1;
     }
