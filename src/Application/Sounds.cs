@@ -52,15 +52,15 @@ public class Sounds : MonoBehaviour
   public AudioSource _Play(string clipName, float volume = 1f, float cooldown = 0f, bool single = true)
   {
     AudioClip clip = null;
-    int index1 = -1;
-    for (int index2 = 0; index2 < _clips.Length; ++index2)
+    int clipIndex = -1;
+    for (int index = 0; index < _clips.Length; ++index)
     {
-      if (_clips[index2].name == clipName)
+      if (_clips[index].name == clipName)
       {
-        if (cooldowns[index2] > 0.0f)
+        if (cooldowns[index] > 0.0f)
           return null;
-        clip = _clips[index2];
-        index1 = index2;
+        clip = _clips[index];
+        clipIndex = index;
         break;
       }
     }
@@ -69,7 +69,7 @@ public class Sounds : MonoBehaviour
       Debug.LogWarning("Couldn't find sound: " + clipName + " in the sound list. Skipped playing it!");
       return null;
     }
-    if (single && cooldowns[index1] > 0.0f)
+    if (single && cooldowns[clipIndex] > 0.0f)
     {
       foreach (Sounds.Entries entry in entries)
       {
@@ -81,7 +81,7 @@ public class Sounds : MonoBehaviour
           if (Sounds.setLoop)
             entry.source.priority = 0;
           entry.source.clip = clip;
-          cooldowns[index1] = cooldown * Time.timeScale;
+          cooldowns[clipIndex] = cooldown * Time.timeScale;
           return entry.source;
         }
       }
@@ -96,18 +96,18 @@ public class Sounds : MonoBehaviour
           entry.source.priority = 0;
         entry.source.clip = clip;
         entry.source.Play();
-        cooldowns[index1] = cooldown * Time.timeScale;
+        cooldowns[clipIndex] = cooldown * Time.timeScale;
         return entry.source;
       }
     }
-    float num = float.MaxValue;
+    float oldestStart = float.MaxValue;
     AudioSource audioSource = entries[0].source;
-    for (int index2 = 0; index2 < entries.Length; ++index2)
+    for (int index = 0; index < entries.Length; ++index)
     {
-      if (entries[index2].timeStart < num)
+      if (entries[index].timeStart < oldestStart)
       {
-        num = entries[index2].timeStart;
-        audioSource = entries[index2].source;
+        oldestStart = entries[index].timeStart;
+        audioSource = entries[index].source;
       }
     }
     audioSource.volume = volume * Profile.SoundVolumeMultiplier;
@@ -116,7 +116,7 @@ public class Sounds : MonoBehaviour
       audioSource.priority = 0;
     audioSource.clip = clip;
     audioSource.Play();
-    cooldowns[index1] = cooldown;
+    cooldowns[clipIndex] = cooldown;
     return audioSource;
   }
 
