@@ -109,8 +109,7 @@ public class BoosterController : MonoBehaviour
       while (counter < time)
       {
         float d = counter / time;
-        int num = (int) (BoosterController.GoldReward * d);
-        this._gold.Set(num);
+        this._gold.Set((int) (BoosterController.GoldReward * d));
         yield return null;
         counter += UnityEngine.Time.deltaTime;
       }

@@ -127,8 +127,7 @@ public class Sounds : MonoBehaviour
     Sounds.setLoop = loop;
     if (!loop)
       return Instance._Play(clipName, volume, 0.0f, true);
-    AudioSource audioSource = Instance._Play(clipName, volume, 0.0f, true);
-    return audioSource;
+    return Instance._Play(clipName, volume, 0.0f, true);
   }
 
   private class Entries
