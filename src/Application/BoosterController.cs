@@ -79,23 +79,23 @@ public class BoosterController : MonoBehaviour
     });
   }
 
-  private static void RandomCards(CardData data, EBooster pack, CardData.CardRarity rarity, int num, List<int> appendTo)
+  private static void RandomCards(CardData data, EBooster pack, CardData.CardRarity rarity, int count, List<int> appendTo)
   {
-    int[] array = null;
+    int[] packCards = null;
     foreach (CardData.BoosterData booster in data.boosters)
     {
       if (booster.booster == pack)
       {
-        array = booster.cards;
+        packCards = booster.cards;
         break;
       }
     }
-    if (array == null)
+    if (packCards == null)
       Debug.LogError("Could not find " + pack.ToString() + " in booster data.");
-    List<int> intList = new List<int>(array);
-    intList.RemoveAll(id => data.cards[id].rarity != rarity);
-    for (int index = 0; index < num; ++index)
-      appendTo.Add(intList[UnityEngine.Random.Range(0, intList.Count)]);
+    List<int> candidates = new List<int>(packCards);
+    candidates.RemoveAll(id => data.cards[id].rarity != rarity);
+    for (int index = 0; index < count; ++index)
+      appendTo.Add(candidates[UnityEngine.Random.Range(0, candidates.Count)]);
   }
 
   private IEnumerator GoldCount()
@@ -108,8 +108,8 @@ public class BoosterController : MonoBehaviour
       float time = 0.5f;
       while (counter < time)
       {
-        float d = counter / time;
-        this._gold.Set((int) (BoosterController.GoldReward * d));
+        float fraction = counter / time;
+        this._gold.Set((int) (BoosterController.GoldReward * fraction));
         yield return null;
         counter += UnityEngine.Time.deltaTime;
       }
