@@ -131,15 +131,15 @@ public class OptionsController : MonoBehaviour
                     variable = "BattleSpeed";
                 }
 
-                int num = Mathf.RoundToInt((percent * 100f));
-                Profile.Variables[variable] = num;
+                int value = Mathf.RoundToInt((percent * 100f));
+                Profile.Variables[variable] = value;
                 if (draggingButton == _speedButton)
                 {
                     number.Text = battleSpeedNumber;
                 }
                 else
                 {
-                    number.Text = num.ToString();
+                    number.Text = value.ToString();
                 }
 
                 MusicPlayer.UpdateVolume();
