@@ -53,16 +53,16 @@ public class ProfileController : MonoBehaviour
         _profileSprite.CurrentFrame = Profile.Variables["Portrait"];
         _name.Text = Fetcher.Text["Misc_Name"] + ": " + Profile.Name;
         _gold.Text = Fetcher.Text["Misc_Gold"] + ": " + Profile.Variables["Gold"];
-        float wins = (float)Profile.Variables["Wins"] / (float)Profile.Variables["Losses"];
-        if (float.IsNaN(wins))
+        float winRatio = (float)Profile.Variables["Wins"] / (float)Profile.Variables["Losses"];
+        if (float.IsNaN(winRatio))
         {
-            wins = 0f;
+            winRatio = 0f;
         }
-        if (float.IsInfinity(wins))
+        if (float.IsInfinity(winRatio))
         {
-            wins = 0f;
+            winRatio = 0f;
         }
-        _winRatio.Text = string.Format(Fetcher.Text["Misc_WinRatio"], Profile.Variables["Wins"], Profile.Variables["Losses"], wins.ToString("0.00"));
+        _winRatio.Text = string.Format(Fetcher.Text["Misc_WinRatio"], Profile.Variables["Wins"], Profile.Variables["Losses"], winRatio.ToString("0.00"));
         TimeSpan span = TimeSpan.FromSeconds(Profile.Variables["SecondsPlayed"]);
         _timePlayed.Text = Fetcher.Text["Misc_TimePlayed"] + ": " + (int)span.TotalHours + "h " + span.Minutes + "min";
 
