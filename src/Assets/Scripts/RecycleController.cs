@@ -312,9 +312,9 @@ public class RecycleController : MonoBehaviour
 		}
 
 		float val = Button(buttonTransform);
-		int count = cards.Count / 3; // maxSteps
-		if(cards.Count % 3 > 0) count++;
-		int maxStep = Math.Max(0, count - 3);
+		int numLines = cards.Count / 3;
+		if(cards.Count % 3 > 0) numLines++;
+		int maxStep = Math.Max(0, numLines - 3);
 
 		curStep += (val - 0.5f) * Time.deltaTime * _scrollSpeed;
 		curStep = Mathf.Clamp(curStep, 0f, maxStep);

@@ -677,7 +677,7 @@ public class AlchemyController : MonoBehaviour
 				else if(rh.collider.gameObject.name == "Library Sort Mode")
 				{	
 					Sounds.Play("Misc_Menu_Forward");
-					this.librarySortMode = (SortModes)((int)this.librarySortMode + 1);
+					this.librarySortMode++;
 					if(this.librarySortMode == SortModes._NUM)
 					{
 						// Alphabetical
