@@ -61,7 +61,7 @@ public class Sprite : MonoBehaviour
 
 	private bool markedForDestroy;
 
-	private bool inActiveFrames;
+	private bool frameIsActive;
 	private bool tempFlipX;
 
 	public int anim
@@ -315,8 +315,8 @@ public class Sprite : MonoBehaviour
 
 	public bool isActive()
 	{
-		inActiveFrames = false;
-		if ( frame >= animations[ anim ].activeStart && frame <= animations[ anim ].activeEnd ) { inActiveFrames = true; }
-		return inActiveFrames;
+		frameIsActive = false;
+		if ( frame >= animations[ anim ].activeStart && frame <= animations[ anim ].activeEnd ) { frameIsActive = true; }
+		return frameIsActive;
 	}
 }
